@@ -18,9 +18,10 @@ var inputs = new Dictionary<string, object>();
 foreach ( FieldInfo field in typeof( UserModuleClass_BLUARC_S_ ).GetFields( BindingFlags.Instance | BindingFlags.NonPublic ) )
 {
     string name = field.Name.Replace( "__DOLLAR__", "$" );
-    switch ( field.GetValue( module ) )
+    object signal = field.GetValue( module );
+    switch ( signal )
     {
-        case AnalogInput or StringInput: inputs[name] = field.GetValue( module ); break;
+        case AnalogInput or StringInput: inputs[name] = signal; break;
         case SplusOutput<ushort> output: output.Changed += value => Console.WriteLine( $"{name} {value}" ); break;
         case SplusOutput<string> output: output.Changed += text => Console.WriteLine( $"{name} {Escape( text )}" ); break;
     }

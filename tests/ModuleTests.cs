@@ -22,9 +22,10 @@ public class ModuleTests
         foreach ( FieldInfo field in typeof( UserModuleClass_BLUARC_S_ ).GetFields( BindingFlags.Instance | BindingFlags.NonPublic ) )
         {
             string name = field.Name.Replace( "__DOLLAR__", "$" );
-            if ( field.GetValue( module ) is SplusOutput<ushort> output )
+            object signal = field.GetValue( module );
+            if ( signal is SplusOutput<ushort> output )
                 output.Changed += value => changes.Add( name + " " + value );
-            else if ( field.GetValue( module ) is SplusOutput<string> serial )
+            else if ( signal is SplusOutput<string> serial )
                 serial.Changed += text => changes.Add( name + " " + text );
         }
     }
