@@ -34,7 +34,6 @@ public class ModuleTests
     void Level( string input, ushort level ) { Signal<AnalogInput>( input ).Change( level ); }
     void Reply( string text ) { Signal<StringInput>( "FROM_DEVICE__DOLLAR__" ).Change( text ); }
     void Status( string text ) { Signal<BufferInput>( "STATUS_FB" ).Change( text ); }
-    static string[] Pulse( string output ) { return new[] { output + " 1", output + " 0" }; }
 
     [Fact]
     public void Volume_levels_become_OUT_commands()
