@@ -857,9 +857,9 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
         {
             SplusExecutionContext __context__ = SplusThreadStartCode( __SignalEventArg__ );
             CrestronString __SPlusLocalVar__M;
-            CrestronString __SPlusLocalVar__FARM;
+            CrestronString __SPlusLocalVar__PARAM;
             __SPlusLocalVar__M  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
-            __SPlusLocalVar__FARM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
+            __SPlusLocalVar__PARAM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
             
             
             __context__.SourceCodeLine = 468;
@@ -868,7 +868,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 470;
                 // The test is on "FW Version:", but the cut is through "FW Version:MCU_Main ". The
                 // 6 characters kept next are the main firmware version.
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "FW Version:MCU_Main " , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "FW Version:MCU_Main " , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 471;
                 // Left reads without consuming, so these 6 characters stay at the front of the
                 // buffer for the blocks below.
@@ -879,7 +879,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.Find( "Web_GUI" , STATUS_FB ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 476;
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "Web_GUI " , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "Web_GUI " , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 477;
                 WEB  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 6 ) )  ) ; 
                 } 
@@ -890,7 +890,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 482;
                 // The text is cut through "Bluetooth " rather than "Bluetooth V", so the kept 6
                 // characters begin with "V".
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "Bluetooth " , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "Bluetooth " , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 483;
                 BT_VER  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 6 ) )  ) ; 
                 } 
@@ -927,7 +927,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 // The text is cut through the header ending "OSP\r\n01", so the buffer starts at
                 // row 01. M then takes row 01 up to "\r\n02", leaving row 02 at the front of the
                 // buffer.
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "OSP\u000D\u000A01" , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "OSP\u000D\u000A01" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 498;
                 __SPlusLocalVar__M  .UpdateValue ( Functions.Remove ( "\u000D\u000A02" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 501;
@@ -1030,7 +1030,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 545;
                 // The buffer now starts just after the L/R row label. Each " O" cut below consumes
                 // one column: first the volume, then the mute state.
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "\u000D\u000AL/R" , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "\u000D\u000AL/R" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 546;
                 __SPlusLocalVar__M  .UpdateValue ( Functions.Remove ( " O" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 547;
@@ -1078,7 +1078,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 561;
                 // The same three-column parse as the L/R row, applied to the Bluetooth row that
                 // follows it.
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( "Bluetooth" , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "Bluetooth" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 562;
                 __SPlusLocalVar__M  .UpdateValue ( Functions.Remove ( " O" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 563;
@@ -1124,13 +1124,13 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 580;
                 // The header through " Name\r\n" is dropped, so the buffer starts at the mode row.
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( " Name\u000D\u000A" , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( " Name\u000D\u000A" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 582;
                 // The first 17 characters are taken as the mode column, and the same text is then
                 // removed from the buffer. What remains on that line is the name column.
                 __SPlusLocalVar__M  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 17 ) )  ) ; 
                 __context__.SourceCodeLine = 583;
-                __SPlusLocalVar__FARM  .UpdateValue ( Functions.Remove ( __SPlusLocalVar__M , STATUS_FB )  ) ; 
+                __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( __SPlusLocalVar__M , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 585;
                 __SPlusLocalVar__M  .UpdateValue ( Functions.Remove ( "\u000D\u000A" , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 587;
