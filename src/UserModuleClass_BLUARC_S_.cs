@@ -133,7 +133,7 @@ namespace UserModule_BLUARC_S_
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( ALL_VOL  .UshortValue >= 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( ALL_VOL  .UshortValue <= 100 ) ) ))  )  ) 
                     { 
                     __context__.SourceCodeLine = 183;
-                    MakeString ( TO_DEVICE__DOLLAR__ , "OUT 0 VOL {0}\u000D", Functions.ItoA (  (int) ( ALL_VOL  .UshortValue ) ) ) ; 
+                    MakeString ( TO_DEVICE__DOLLAR__ , "OUT 0 VOL {0}\u000D", Functions.ItoA ( ALL_VOL  .UshortValue ) ) ; 
                     } 
                 
                 
@@ -158,7 +158,7 @@ namespace UserModule_BLUARC_S_
                 __context__.SourceCodeLine = 191;
                 // "OUT 1" is the L/R (AUX) output. The range and terminator are the same as for
                 // ALL_VOL.
-                MakeString ( TO_DEVICE__DOLLAR__ , "OUT 1 VOL {0}\u000D", Functions.ItoA (  (int) ( AUX_VOL  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "OUT 1 VOL {0}\u000D", Functions.ItoA ( AUX_VOL  .UshortValue ) ) ; 
                 } 
             
             
@@ -182,7 +182,7 @@ private object BT_VOL_OnChange_2 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 199;
                 // "OUT 2" is the BT output.
-                MakeString ( TO_DEVICE__DOLLAR__ , "OUT 2 VOL {0}\u000D", Functions.ItoA (  (int) ( BT_VOL  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "OUT 2 VOL {0}\u000D", Functions.ItoA ( BT_VOL  .UshortValue ) ) ; 
                 } 
             
             
@@ -207,7 +207,7 @@ private object BT_RX_CON_OnChange_3 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_CON  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_CON  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 209;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXCD {0}\u000D", Functions.ItoA (  (int) ( BT_RX_CON  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXCD {0}\u000D", Functions.ItoA ( BT_RX_CON  .UshortValue ) ) ; 
                 } 
             
             
@@ -230,7 +230,7 @@ private object BT_RX_DIS_OnChange_4 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_DIS  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_DIS  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 217;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXDIS {0}\u000D", Functions.ItoA (  (int) ( BT_RX_DIS  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXDIS {0}\u000D", Functions.ItoA ( BT_RX_DIS  .UshortValue ) ) ; 
                 } 
             
             
@@ -253,7 +253,7 @@ private object BT_RX_DEL_OnChange_5 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_DEL  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_RX_DEL  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 225;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXDEL {0}\u000D", Functions.ItoA (  (int) ( BT_RX_DEL  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT RXDEL {0}\u000D", Functions.ItoA ( BT_RX_DEL  .UshortValue ) ) ; 
                 } 
             
             
@@ -276,7 +276,7 @@ private object BT_TX_CON_OnChange_6 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_CON  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_CON  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 235;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXCPD {0}\u000D", Functions.ItoA (  (int) ( BT_TX_CON  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXCPD {0}\u000D", Functions.ItoA ( BT_TX_CON  .UshortValue ) ) ; 
                 } 
             
             
@@ -299,7 +299,7 @@ private object BT_TX_DIS_OnChange_7 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_DIS  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_DIS  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 243;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXDIS {0}\u000D", Functions.ItoA (  (int) ( BT_TX_DIS  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXDIS {0}\u000D", Functions.ItoA ( BT_TX_DIS  .UshortValue ) ) ; 
                 } 
             
             
@@ -322,7 +322,7 @@ private object BT_TX_DEL_OnChange_8 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_DEL  .UshortValue >= 1 ) ) && Functions.TestForTrue ( Functions.BoolToInt ( BT_TX_DEL  .UshortValue <= 8 ) ) ))  )  ) 
                 { 
                 __context__.SourceCodeLine = 251;
-                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXDEL {0}\u000D", Functions.ItoA (  (int) ( BT_TX_DEL  .UshortValue ) ) ) ; 
+                MakeString ( TO_DEVICE__DOLLAR__ , "BT TXDEL {0}\u000D", Functions.ItoA ( BT_TX_DEL  .UshortValue ) ) ; 
                 } 
             
             
@@ -585,7 +585,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                             if ( Functions.TestForTrue  ( ( Functions.Find( "all output from input L/R" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                 { 
                                                                 __context__.SourceCodeLine = 371;
-                                                                INPUT_FB  .Value = (ushort) ( 1 ) ; 
+                                                                INPUT_FB  .Value = 1 ; 
                                                                 } 
                                                             
                                                             else 
@@ -594,7 +594,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                 if ( Functions.TestForTrue  ( ( Functions.Find( "all output from input OPTICAL" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                     { 
                                                                     __context__.SourceCodeLine = 375;
-                                                                    INPUT_FB  .Value = (ushort) ( 2 ) ; 
+                                                                    INPUT_FB  .Value = 2 ; 
                                                                     } 
                                                                 
                                                                 else 
@@ -603,7 +603,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                     if ( Functions.TestForTrue  ( ( Functions.Find( "all output from input HDMI" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                         { 
                                                                         __context__.SourceCodeLine = 379;
-                                                                        INPUT_FB  .Value = (ushort) ( 3 ) ; 
+                                                                        INPUT_FB  .Value = 3 ; 
                                                                         } 
                                                                     
                                                                     else 
@@ -612,7 +612,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                         if ( Functions.TestForTrue  ( ( Functions.Find( "all output from input ARC" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                             { 
                                                                             __context__.SourceCodeLine = 383;
-                                                                            INPUT_FB  .Value = (ushort) ( 4 ) ; 
+                                                                            INPUT_FB  .Value = 4 ; 
                                                                             } 
                                                                         
                                                                         else 
@@ -621,7 +621,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                             if ( Functions.TestForTrue  ( ( Functions.Find( "all output from input BLUETOOTH" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                 { 
                                                                                 __context__.SourceCodeLine = 387;
-                                                                                INPUT_FB  .Value = (ushort) ( 5 ) ; 
+                                                                                INPUT_FB  .Value = 5 ; 
                                                                                 } 
                                                                             
                                                                             else 
@@ -632,7 +632,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                 if ( Functions.TestForTrue  ( ( Functions.Find( "BT working mode to auto" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                     { 
                                                                                     __context__.SourceCodeLine = 393;
-                                                                                    BT_MODE_FB  .Value = (ushort) ( 1 ) ; 
+                                                                                    BT_MODE_FB  .Value = 1 ; 
                                                                                     } 
                                                                                 
                                                                                 else 
@@ -641,7 +641,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                     if ( Functions.TestForTrue  ( ( Functions.Find( "BT working mode to TX only" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                         { 
                                                                                         __context__.SourceCodeLine = 397;
-                                                                                        BT_MODE_FB  .Value = (ushort) ( 2 ) ; 
+                                                                                        BT_MODE_FB  .Value = 2 ; 
                                                                                         } 
                                                                                     
                                                                                     else 
@@ -650,7 +650,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                         if ( Functions.TestForTrue  ( ( Functions.Find( "BT working mode to RX only" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                             { 
                                                                                             __context__.SourceCodeLine = 401;
-                                                                                            BT_MODE_FB  .Value = (ushort) ( 3 ) ; 
+                                                                                            BT_MODE_FB  .Value = 3 ; 
                                                                                             } 
                                                                                         
                                                                                         else 
@@ -661,7 +661,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                             if ( Functions.TestForTrue  ( ( Functions.Find( "BT RX pairing mode: auto" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                                 { 
                                                                                                 __context__.SourceCodeLine = 408;
-                                                                                                BT_RX_FB  .Value = (ushort) ( 1 ) ; 
+                                                                                                BT_RX_FB  .Value = 1 ; 
                                                                                                 } 
                                                                                             
                                                                                             else 
@@ -670,7 +670,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                                 if ( Functions.TestForTrue  ( ( Functions.Find( "BT RX pairing mode: off" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                                     { 
                                                                                                     __context__.SourceCodeLine = 412;
-                                                                                                    BT_RX_FB  .Value = (ushort) ( 2 ) ; 
+                                                                                                    BT_RX_FB  .Value = 2 ; 
                                                                                                     } 
                                                                                                 
                                                                                                 else 
@@ -679,7 +679,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                                     if ( Functions.TestForTrue  ( ( Functions.Find( "BT RX pairing mode: manual" , FROM_DEVICE__DOLLAR__ ))  )  ) 
                                                                                                         { 
                                                                                                         __context__.SourceCodeLine = 416;
-                                                                                                        BT_RX_FB  .Value = (ushort) ( 3 ) ; 
+                                                                                                        BT_RX_FB  .Value = 3 ; 
                                                                                                         } 
                                                                                                     
                                                                                                     else 
@@ -703,7 +703,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                                             // example, a 30-character list followed by the
                                                                                                             // 11-character terminator gives Find = 31 and
                                                                                                             // Left(…, 30).
-                                                                                                            BT_RX_LIST  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND ,  (int) ( (Functions.Find( "\u000D\u000ABLU11ARC>", __SPlusLocalVar__COMMAND ) - 1) ) )  ) ; 
+                                                                                                            BT_RX_LIST  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND , Functions.Find( "\u000D\u000ABLU11ARC>", __SPlusLocalVar__COMMAND ) - 1 )  ) ; 
                                                                                                             } 
                                                                                                         
                                                                                                         else 
@@ -722,7 +722,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                                                                                                 // "\r\nBT" from the result.
                                                                                                                 __SPlusLocalVar__COMMAND  .UpdateValue ( Functions.Remove ( "\u000D\u000ABT" , FROM_DEVICE__DOLLAR__ )  ) ; 
                                                                                                                 __context__.SourceCodeLine = 431;
-                                                                                                                BT_TX_LIST  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND ,  (int) ( (Functions.Find( "\u000D\u000ABT", __SPlusLocalVar__COMMAND ) - 1) ) )  ) ; 
+                                                                                                                BT_TX_LIST  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND , Functions.Find( "\u000D\u000ABT", __SPlusLocalVar__COMMAND ) - 1 )  ) ; 
                                                                                                                 } 
                                                                                                             
                                                                                                             }
@@ -787,7 +787,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                     __context__.SourceCodeLine = 439;
                     // Only the first 13 characters after the label are kept. Anything longer is
                     // cut, and a shorter value brings along whatever follows it.
-                    UPTIME  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND ,  (int) ( 13 ) )  ) ; 
+                    UPTIME  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND , 13 )  ) ; 
                     } 
                 
                 else 
@@ -801,7 +801,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "The temperature of the system is " , __SPlusLocalVar__COMMAND )  ) ; 
                         __context__.SourceCodeLine = 446;
                         // Only the first 5 characters after the temperature label are kept.
-                        TEMP  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND ,  (int) ( 5 ) )  ) ; 
+                        TEMP  .UpdateValue ( Functions.Left ( __SPlusLocalVar__COMMAND , 5 )  ) ; 
                         } 
                     
                     else 
@@ -872,7 +872,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 471;
                 // Left reads without consuming, so these 6 characters stay at the front of the
                 // buffer for the blocks below.
-                FW  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 6 ) )  ) ; 
+                FW  .UpdateValue ( Functions.Left ( STATUS_FB , 6 )  ) ; 
                 } 
             
             __context__.SourceCodeLine = 474;
@@ -881,7 +881,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 476;
                 __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "Web_GUI " , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 477;
-                WEB  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 6 ) )  ) ; 
+                WEB  .UpdateValue ( Functions.Left ( STATUS_FB , 6 )  ) ; 
                 } 
             
             __context__.SourceCodeLine = 480;
@@ -892,7 +892,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 // characters begin with "V".
                 __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( "Bluetooth " , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 483;
-                BT_VER  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 6 ) )  ) ; 
+                BT_VER  .UpdateValue ( Functions.Left ( STATUS_FB , 6 )  ) ; 
                 } 
             
             __context__.SourceCodeLine = 486;
@@ -936,7 +936,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 if ( Functions.TestForTrue  ( ( Functions.Find( "L/R" , __SPlusLocalVar__M ))  )  ) 
                     { 
                     __context__.SourceCodeLine = 503;
-                    INPUT_FB  .Value = (ushort) ( 1 ) ; 
+                    INPUT_FB  .Value = 1 ; 
                     } 
                 
                 else 
@@ -945,7 +945,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                     if ( Functions.TestForTrue  ( ( Functions.Find( "Optical" , __SPlusLocalVar__M ))  )  ) 
                         { 
                         __context__.SourceCodeLine = 507;
-                        INPUT_FB  .Value = (ushort) ( 2 ) ; 
+                        INPUT_FB  .Value = 2 ; 
                         } 
                     
                     else 
@@ -954,7 +954,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                         if ( Functions.TestForTrue  ( ( Functions.Find( "HDMI" , __SPlusLocalVar__M ))  )  ) 
                             { 
                             __context__.SourceCodeLine = 511;
-                            INPUT_FB  .Value = (ushort) ( 3 ) ; 
+                            INPUT_FB  .Value = 3 ; 
                             } 
                         
                         else 
@@ -963,7 +963,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                             if ( Functions.TestForTrue  ( ( Functions.Find( "ARC" , __SPlusLocalVar__M ))  )  ) 
                                 { 
                                 __context__.SourceCodeLine = 515;
-                                INPUT_FB  .Value = (ushort) ( 4 ) ; 
+                                INPUT_FB  .Value = 4 ; 
                                 } 
                             
                             else 
@@ -972,7 +972,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                                 if ( Functions.TestForTrue  ( ( Functions.Find( "Bluetooth" , __SPlusLocalVar__M ))  )  ) 
                                     { 
                                     __context__.SourceCodeLine = 519;
-                                    INPUT_FB  .Value = (ushort) ( 5 ) ; 
+                                    INPUT_FB  .Value = 5 ; 
                                     } 
                                 
                                 }
@@ -1128,7 +1128,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 582;
                 // The first 17 characters are taken as the mode column, and the same text is then
                 // removed from the buffer. What remains on that line is the name column.
-                __SPlusLocalVar__M  .UpdateValue ( Functions.Left ( STATUS_FB ,  (int) ( 17 ) )  ) ; 
+                __SPlusLocalVar__M  .UpdateValue ( Functions.Left ( STATUS_FB , 17 )  ) ; 
                 __context__.SourceCodeLine = 583;
                 __SPlusLocalVar__PARAM  .UpdateValue ( Functions.Remove ( __SPlusLocalVar__M , STATUS_FB )  ) ; 
                 __context__.SourceCodeLine = 585;
@@ -1136,7 +1136,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 587;
                 // M ends in "\r\n" after the cut, so Find("\r") - 1 keeps the name without the
                 // line break. For example, "Room\r\n" gives Find = 5 and Left(…, 4).
-                BT_NAME  .UpdateValue ( Functions.Left ( __SPlusLocalVar__M ,  (int) ( (Functions.Find( "\u000D", __SPlusLocalVar__M ) - 1) ) )  ) ; 
+                BT_NAME  .UpdateValue ( Functions.Left ( __SPlusLocalVar__M , Functions.Find( "\u000D", __SPlusLocalVar__M ) - 1 )  ) ; 
                 } 
             
             
