@@ -1149,8 +1149,7 @@ private object FROM_DEVICE__DOLLAR___OnChange_9 ( Object __EventInfo__ )
     
 public override void LogosSplusInitialize()
     {
-        SocketInfo __socketinfo__ = new SocketInfo( 1, this );
-        InitialParametersClass.ResolveHostName = __socketinfo__.ResolveHostName;
+        InitialParametersClass.ResolveHostName = new SocketInfo( 1, this ).ResolveHostName;
         _SplusNVRAM = new SplusNVRAM( this );
         
         DISPLAY_AUX = new DigitalOutput( DISPLAY_AUX__DigitalOutput__, this );
